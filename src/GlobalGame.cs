@@ -33,16 +33,11 @@ public static class GlobalGame
 
 	public static string leaderboardBestLevelID = "YOUR_LEADERBOARD_ID";
 
-	public static byte ACH_FIRST_PLAY = 1;
-	public static byte ACH_FIRST_FOOD_COOKED = 2;
-	public static byte ACH_4_SEASONS = 3;
-	public static byte ACH_MAGIC_COOK = 4;
-	public static byte ACH_COOK_STARTER = 5;
-	public static byte ACH_COOK_JUNIOR = 6;
-	public static byte ACH_COOK_APPRENTICE = 7;
-	public static byte ACH_COOK_SENIOR = 8;
-	public static byte ACH_COOK_MASTER = 9;
-	public static byte ACH_COOK_GOD = 10;
+	// Play Games achievement IDs, MainMenu's values.
+	public static byte ACH_FIRST_PLAY = MainMenu.ACH_FIRST_PLAY;
+	public static byte ACH_FIRST_FOOD_COOKED = MainMenu.ACH_FIRST_FOOD_COOKED;
+	public static byte ACH_4_SEASONS = MainMenu.ACH_4_SEASONS;
+	public static byte ACH_MAGIC_COOK = MainMenu.ACH_MAGIC_COOK;
 
 	// Cook hats in each pack, in IAP_ID order.
 	static int[] hatsInPack = { 10, 25, 60 };
