@@ -84,12 +84,9 @@ public class GameOperations : MonoBehaviour {
 
 	void Swap(int c1, int r1, int c2, int r2)
 	{
+		SwapFoods(c1, r1, c2, r2);
 		ColumnScript col1 = ColumnManager.instance.gameColumns[c1];
 		ColumnScript col2 = ColumnManager.instance.gameColumns[c2];
-
-		int food = col1.foods[r1];
-		col1.foods[r1] = col2.foods[r2];
-		col2.foods[r2] = food;
 
 		GameObject item = col1.items[r1];
 		col1.items[r1] = col2.items[r2];
@@ -99,6 +96,17 @@ public class GameOperations : MonoBehaviour {
 
 		col1.Place(r1);
 		col2.Place(r2);
+	}
+
+	// Swaps the foods only, as the rules see them; the items stay where they are.
+	void SwapFoods(int c1, int r1, int c2, int r2)
+	{
+		ColumnScript col1 = ColumnManager.instance.gameColumns[c1];
+		ColumnScript col2 = ColumnManager.instance.gameColumns[c2];
+
+		int food = col1.foods[r1];
+		col1.foods[r1] = col2.foods[r2];
+		col2.foods[r2] = food;
 	}
 
 	/// <summary>
@@ -177,9 +185,9 @@ public class GameOperations : MonoBehaviour {
 					int r2 = r + dir;
 					if (FoodAt(c, r) < 0 || FoodAt(c2, r2) < 0)
 						continue;
-					Swap(c, r, c2, r2);
+					SwapFoods(c, r, c2, r2);
 					bool line = FindLines().Count > 0;
-					Swap(c, r, c2, r2);
+					SwapFoods(c, r, c2, r2);
 					if (line)
 						return true;
 				}
