@@ -24,26 +24,12 @@ public static class Player
 		switch (words[0])
 		{
 			case "tap":
-				if (!Aim(rest))
+				if (!Gesture(rest, Vector3.zero, 0))
 					return;
-				Engine.mouseDown = true;
-				Engine.Frame();
-				Engine.mouseUp = true;
-				Engine.Frame();
 				break;
 			case "drag":
-				if (words.Length < 4 || !Aim(string.Join(" ", words.Skip(1).Take(words.Length - 3))))
+				if (words.Length < 4 || !Gesture(string.Join(" ", words.Skip(1).Take(words.Length - 3)), new Vector3(Number(words[words.Length - 2]), Number(words[words.Length - 1]), 0), 5))
 					return;
-				Engine.mouseDown = true;
-				Engine.Frame();
-				Vector3 start = Engine.mousePosition;
-				for (int i = 1; i <= 5; i++)
-				{
-					Engine.mousePosition = start + new Vector3(Number(words[words.Length - 2]), Number(words[words.Length - 1]), 0) * (i / 5f);
-					Engine.Frame();
-				}
-				Engine.mouseUp = true;
-				Engine.Frame();
 				break;
 			case "key":
 				Engine.keyDown = KeyCode.Escape;
@@ -76,6 +62,24 @@ public static class Player
 	static float Number(string text)
 	{
 		return float.Parse(text, CultureInfo.InvariantCulture);
+	}
+
+	// Presses on the object, moves by the offset over the given frames, and releases.
+	static bool Gesture(string path, Vector3 move, int moveFrames)
+	{
+		if (!Aim(path))
+			return false;
+		Engine.mouseDown = true;
+		Engine.Frame();
+		Vector3 start = Engine.mousePosition;
+		for (int i = 1; i <= moveFrames; i++)
+		{
+			Engine.mousePosition = start + move * ((float) i / moveFrames);
+			Engine.Frame();
+		}
+		Engine.mouseUp = true;
+		Engine.Frame();
+		return true;
 	}
 
 	// Puts the mouse on an active object, or on the screen's centre.
