@@ -170,6 +170,16 @@ public class SelectLevelScript : MonoBehaviour {
 		if (helpPanel && helpPanel.activeSelf)
 			helpPanelOnTime += Time.deltaTime;
 
+		// measure the drag, so a scroll released over an icon is no tap
+		if (Input.GetMouseButtonDown(0))
+		{
+			bDrag = true;
+			startDragY = Input.mousePosition.y;
+		}
+
+		if (bDrag)
+			dragAmount = Input.mousePosition.y - startDragY;
+
 		if (Input.GetMouseButtonUp(0))
 		{
 			if (helpPanel && helpPanel.activeSelf)

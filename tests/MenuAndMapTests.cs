@@ -86,6 +86,10 @@ public class MenuAndMapTests : PlayerTest
 		Assert.Equal(6, Camera.main.transform.position.y);
 		Do("drag Level 2 100 -2000");
 		Assert.Equal(34, Camera.main.transform.position.y);
+		// a scroll that ends over an open level is no tap on it
+		Do("drag Level 20 100 2000", "drag Level 2 0 -60");
+		Assert.DoesNotContain("SelectSound", Said);
+		Assert.False(Shown("HelpPanel"));
 	}
 
 	[Fact]
