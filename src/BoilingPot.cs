@@ -49,7 +49,7 @@ public class BoilingPot : MonoBehaviour {
 			int itemIdx = itemsToAdd [itemsToAdd.Count - 1];
 						GameObject creat = Instantiate (items [itemIdx], transform.position + new Vector3 (Random.Range (-0.4f, 0.6f), 1.3f, Random.Range (-0.5f, -0.35f)), Quaternion.identity) as GameObject;
 			itemsToAdd.RemoveAt(itemsToAdd.Count-1);
-			FallInPot fall=creat.gameObject.AddComponent("FallInPot") as FallInPot;
+			creat.AddComponent("FallInPot");
 		}
 	}
 }

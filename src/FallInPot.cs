@@ -36,14 +36,14 @@ public class FallInPot : MonoBehaviour {
 		if(timeToSplash>0){
 			timeToSplash-=Time.deltaTime;
 			if(timeToSplash<=0){
-					GameObject splash = (GameObject)Instantiate (GameManager.instance.splashPrefab, transform.position, Quaternion.identity);
+					Instantiate (GameManager.instance.splashPrefab, transform.position, Quaternion.identity);
 
 					GlobalGame.mainGame.MakeWaterDripSound(); // sfx
 
 					// This needs an active object named ProgressBar with a child named Progress,
 					// or it throws.
 					GameObject go=GameObject.Find("ProgressBar");
-					GameObject progressGO=go.transform.Find("Progress").gameObject;;
+					GameObject progressGO=go.transform.Find("Progress").gameObject;
 					ProgressBar bar=(ProgressBar) progressGO.GetComponent("ProgressBar");
 					bar.Increment(1);
 			}
